@@ -22,6 +22,8 @@ namespace MelvaVio.IndicText{
 			// arrives before that, or with none present, is dropped.
 			if (m_text != null) {
 				m_text.Text += input;
+				//regenerating, since nothing else does at run time
+				m_text.UniscribeText ();
 			}
 		}
 	}
