@@ -145,10 +145,10 @@ namespace MelvaVio.IndicText{
 				mesh.uv.CopyTo (uvs, 0);
 				node.UVs.CopyTo (uvs, mesh.uv.Length);
 
-				//extracting the last trangles of mesh
-				int lastTri = mesh.triangles[mesh.triangles.Length-1] + 1 ;
+				//the appended vertices start after the base vertices
+				int lastTri = mesh.vertices.Length;
 				int[] appendTri = new int[node.Triangles.Length];
-				//modifying all the second mesh triangles with respect tth the last triangle index of first mesh
+				//offsetting all the second mesh triangles by the vertex count of first mesh
 				for (int i = 0; i < node.Triangles.Length;i++) {
 					appendTri[i] = (node.Triangles[i] + lastTri);
 				}
