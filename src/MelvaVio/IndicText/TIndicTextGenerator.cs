@@ -204,7 +204,7 @@ namespace MelvaVio.IndicText{
 				//check if the character is a new line character
 				if (m_Lineindexes.Contains (index)) {
 					//account for the last letter space then add the line width, linespace, letter pwidth and line height to position.y to form a new y position 
-					newline.Width -= m_Options.LetterSpace;
+					newline.Width -= m_Options.LetterSpace * m_Options.Size;
 					// position.y sums line heights plus the scaled LineSpace. With Size 2,
 					// LineSpace 0.5 and a line spanning -0.4 to 1.6, it grows by 2.0 + 1.0 = 3.0.
 					position.y += newline.Height + m_Options.LineSpace * m_Options.Size;
@@ -234,7 +234,7 @@ namespace MelvaVio.IndicText{
 				m_TotalCharacters += 1;
 			}
 			//make sure to account the last leterspace,add line height and line pool to the position list
-			newline.Width -= m_Options.LetterSpace;
+			newline.Width -= m_Options.LetterSpace * m_Options.Size;
 			// The last line adds no LineSpace after it.
 			position.y += newline.Height;
 			m_Lines.Add (newline);
