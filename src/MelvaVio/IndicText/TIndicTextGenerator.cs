@@ -199,12 +199,12 @@ namespace MelvaVio.IndicText{
 				index++;
 				//calculate the character width based upon the character size and the letter space
 				float xAdvance = (character.bounds.size.x + m_Options.LetterSpace)*m_Options.Size;
-				//set x position with respect to the existing width in the current line and its character width
-				position.x = newline.Width + xAdvance;
 				//check if the character is a new line character
 				if (m_Lineindexes.Contains (index)) {
 					//account for the last letter space then add the line width, linespace, letter pwidth and line height to position.y to form a new y position 
 					newline.Width -= m_Options.LetterSpace * m_Options.Size;
+					//the x extent is the width of the widest line
+					position.x = Mathf.Max (position.x, newline.Width);
 					// position.y sums line heights plus the scaled LineSpace. With Size 2,
 					// LineSpace 0.5 and a line spanning -0.4 to 1.6, it grows by 2.0 + 1.0 = 3.0.
 					position.y += newline.Height + m_Options.LineSpace * m_Options.Size;
@@ -235,6 +235,7 @@ namespace MelvaVio.IndicText{
 			}
 			//make sure to account the last leterspace,add line height and line pool to the position list
 			newline.Width -= m_Options.LetterSpace * m_Options.Size;
+			position.x = Mathf.Max (position.x, newline.Width);
 			// The last line adds no LineSpace after it.
 			position.y += newline.Height;
 			m_Lines.Add (newline);
