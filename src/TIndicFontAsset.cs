@@ -127,9 +127,9 @@ public class TIndicFontAsset : ScriptableObject {
 	/// <param name="pivot">Pivot.</param>
 	public void AddNode(string name,Vector3[] vertices, Vector2[] uvs, int[] triangles,Vector2 pivot){
 		//check to see whether a TCharacterNode already exist, if not then add the node, otherwise throw a warning
-		if (!m_index.ContainsKey (name)) {
-			// m_characters and m_index must hold the same nodes. AddNode checks for duplicates
-			// through m_index, while GetNode searches m_characters.
+		if (GetNode (name) == null) {
+			// m_index is not serialized, so after a reload it holds only the nodes added since.
+			// AddNode checks for duplicates through m_characters, which GetNode searches.
 			TCharacterNode node = new TCharacterNode (name, vertices, uvs, triangles, pivot);
 			m_characters.Add (node);
 			m_index.Add (name, node);
@@ -146,8 +146,8 @@ public class TIndicFontAsset : ScriptableObject {
 	/// <param name="name">Name.</param>
 	public void RemoveNode(string name){
 		// Removing a name that is not present does nothing.
-		if (m_index.ContainsKey (name)) {
-			TCharacterNode node = m_index [name];
+		TCharacterNode node = GetNode (name);
+		if (node != null) {
 			m_characters.Remove (node);
 			m_index.Remove (name);
 		}
