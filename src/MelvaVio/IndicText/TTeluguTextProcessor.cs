@@ -226,7 +226,6 @@ namespace MelvaVio.IndicText
             
             if (m_Letter.Main != '\u007F')
             {
-                var letter = new Mesh();
                 TCharacterNode ch;
                 if (m_Letter.VowelMatra != '\u007F')
                     ch = m_Font.GetNode(m_Letter.Main.ToString() + m_Letter.VowelMatra.ToString());
@@ -243,6 +242,7 @@ namespace MelvaVio.IndicText
                     return;
                 }
 
+                var letter = new Mesh();
                 letter.vertices = ch.Vertices;
                 letter.uv = ch.UVs;
                 letter.triangles = ch.Triangles;
