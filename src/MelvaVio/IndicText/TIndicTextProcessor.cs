@@ -146,11 +146,11 @@ namespace MelvaVio.IndicText{
 				node.UVs.CopyTo (uvs, mesh.uv.Length);
 
 				//the appended vertices start after the base vertices
-				int lastTri = mesh.vertices.Length;
+				int baseVertexCount = mesh.vertices.Length;
 				int[] appendTri = new int[node.Triangles.Length];
 				//offsetting all the second mesh triangles by the vertex count of first mesh
 				for (int i = 0; i < node.Triangles.Length;i++) {
-					appendTri[i] = (node.Triangles[i] + lastTri);
+					appendTri[i] = node.Triangles[i] + baseVertexCount;
 				}
 				//marges tritangles together
 				int[] triangles = new int[mesh.triangles.Length + appendTri.Length];
