@@ -9,15 +9,15 @@ namespace MelvaVio.IndicText{
 	/// </summary>
 	public class TIndicLetter{
 		//holds main chracter
-		public char Main = ((char)127);
+		public char Main = '\u007F';
 		//holds vowelmatra
-		public char VowelMatra = ((char)127);
+		public char VowelMatra = '\u007F';
 		//holds all the otthulu, so please consider making the font thickness a bit thinner when a lot of double letters are used
 		public List<string> Otthulu = new List<string>();
 		//holds anusarga
-		public char Anusarga = ((char)127);
+		public char Anusarga = '\u007F';
 		/// <summary>
-		/// (char)127 marks an unset slot, and GenerateLetterMesh skips a letter whose Main still
+		/// '\u007F' marks an unset slot, and GenerateLetterMesh skips a letter whose Main still
 		/// holds it. ToString still includes unset slots as that character.
 		/// </summary>
 		public override string ToString ()
@@ -86,7 +86,7 @@ namespace MelvaVio.IndicText{
 		//generate character meshes
 		protected virtual void GenerateLetterMesh(){
 			//if character is empty dont generate
-			if (m_Letter.Main != ((char)127)) {
+			if (m_Letter.Main != '\u007F') {
 				//create a new mesh
 				Mesh mesh = new Mesh ();
 				//extract the character node
