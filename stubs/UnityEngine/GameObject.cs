@@ -75,7 +75,7 @@ namespace UnityEngine{
 	public class Transform : Component {
 		public Vector3 position { get; set; }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
-		public Vector3 localScale { get; set; } = new Vector3 (1f, 1f, 1f);
+		public Vector3 localScale { get; set; } = Vector3.one;
 		public Matrix4x4 localToWorldMatrix{
 			get{
 				return Matrix4x4.TRS (position, rotation, localScale);

@@ -80,9 +80,9 @@ namespace MelvaVio.IndicText{
 				Quaternion rot = transform.rotation;
 				Vector3 scale = transform.localScale;
 				//setting positon at 0,0,0
-				transform.position = new Vector3 (0f, 0f, 0f);
+				transform.position = Vector3.zero;
 				transform.rotation = Quaternion.identity;
-				transform.localScale = new Vector3 (1f, 1f, 1f);
+				transform.localScale = Vector3.one;
 
 				//extracting all the required options
 				TIndicFontOptions options = new TIndicFontOptions ();
