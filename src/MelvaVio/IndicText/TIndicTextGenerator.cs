@@ -355,7 +355,7 @@ namespace MelvaVio.IndicText{
 					//assign the mesh to the combiver instance 
 					combine [index].mesh = m_Lines [i].Characters [j];
 					//combiner transform to the localtoworld matrix value of the main transform
-					combine [index].transform = t.transform.localToWorldMatrix;
+					combine [index].transform = t.localToWorldMatrix;
 					//increment the index
 					index++;
 				}
