@@ -1,5 +1,4 @@
 using UnityEngine;
-using MelvaVio.IndicText;
 
 namespace MelvaVio.IndicText
 {
